@@ -15,9 +15,9 @@ namespace OptimizerHotfix
 
             try
             {
-                var HPImageAssistant_List = Process.GetProcessesByName("SystemOptimizer").ToList();
+                var OptimizerHelper_List = Process.GetProcessesByName("SystemOptimizer").ToList();
 
-                if (HPImageAssistant_List.Count > 0)
+                if (OptimizerHelper_List.Count > 0)
                 {
                     Console.WriteLine("Step.1  Find the optimizer helper exe");
                     if (File.Exists(FolderPath_OptimizerHelper))
