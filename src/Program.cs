@@ -11,7 +11,7 @@ namespace OptimizerHotfix
         static void Main(string[] args)
         {
             string FileName_OptimizerHelper = "SystemOptimizer" + ".exe";
-            string FolderPath_OptimizerHelper = @"C:\Program Files\IXVEVO\SystemOptimizer\" + FileName_OptimizerHelper;
+            string FilePath_OptimizerHelper = @"C:\Program Files\IXVEVO\SystemOptimizer\" + FileName_OptimizerHelper;
 
             try
             {
@@ -20,10 +20,10 @@ namespace OptimizerHotfix
                 if (OptimizerHelper_List.Count > 0)
                 {
                     Console.WriteLine("Step.1  Find the optimizer helper exe");
-                    if (File.Exists(FolderPath_OptimizerHelper))
+                    if (File.Exists(FilePath_OptimizerHelper))
                     {
                         Console.WriteLine("....... OK");
-                        Process.Start(FolderPath_OptimizerHelper, "-deinit");
+                        Process.Start(FilePath_OptimizerHelper, "-deinit");
                     }
                     else
                     {
